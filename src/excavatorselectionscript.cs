@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class excavatorselectionscript : MonoBehaviour {
+
+	public static bool selection;
+}
