@@ -91,7 +91,7 @@ public class LevelSelection : MonoBehaviour {
 			}
 				}
 	}
-IEnumerable del(){
+IEnumerator del(){
 		yield return new WaitForSeconds(1);
 		lev.SetActive(false);
 		}

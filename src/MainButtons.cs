@@ -10,5 +10,7 @@ public class MainButtons : MonoBehaviour {
 	}
 	
 	public void Btn_Play(){
+		mainmenu.isBack = true;
+		Application.LoadLevel (1);
 	}
 }

@@ -49,6 +49,11 @@ public class mainmenu : MonoBehaviour
 	
 		MoPubAds.showBanner ();
 
+		if (Application.platform == RuntimePlatform.Android) {
+			exitClass = new AndroidJavaClass ("com.unity.exitdialog.MainActivity");
+			exitClassObject = exitClass.CallStatic<AndroidJavaObject> ("instance");
+			exitClassObject.Call ("CreateExitDialog");
+		}
 		if (isBack) {
 		
 			MoPubAds.showAd (MoPubAds._interstitialOnGpEndId);
@@ -104,6 +109,7 @@ public class mainmenu : MonoBehaviour
 				}
 				if (hit.collider.name == "exit") 
 				{
+					MoPubAds.showAd (MoPubAds._interstitialOnExit);
 
 						exitClassObject.Call("ShowExitDialog");
 

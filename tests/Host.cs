@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -7,8 +8,12 @@ using Xunit;
 /// <summary>The engine's part for a test: a scene built by the test, frames, clicks and keys.</summary>
 static class Host
 {
+	/// <summary>What the scripts printed since the scene was loaded; script exceptions show as "Error:".</summary>
+	public static StringWriter log;
+
 	public static void Load (int index, Action build)
 	{
+		Console.SetOut (log = new StringWriter ());
 		Engine.Reset ();
 		Engine.AddScene (index, "level" + index, build);
 		Application.LoadLevel (index);

@@ -3,21 +3,68 @@ using Xunit;
 
 public class MainMenuTests
 {
-	[Fact]
-	public void MainMenu ()
+	static void Build ()
 	{
-		mainmenu.isBack = false;
+		Application.platform = RuntimePlatform.Android;
+		AndroidJavaObject.calls.Clear ();
+		MoPubAds.shown.Clear ();
 		Host.Load (0, () => {
 			Host.MainCamera ().gameObject.AddComponent<mainmenu> ();
-			Host.Button ("play", 0, 0);
-			Host.Button ("moreapps", 20, 0);
+			var names = new[] { "play", "moreapps", "feedback", "exit" };
+			for (int i = 0; i < names.Length; i++)
+				Host.Button (names [i], i * 20, 0);
 		});
 		Engine.AddScene (1, "levelselection", () => { });
 		Host.Frames (1);
+	}
+
+	[Fact]
+	public void MainMenu ()
+	{
+		mainmenu.isBack = true;
+		Build ();
+		Assert.True (MoPubAds.bannerShown);
+		Assert.Equal (new[] { MoPubAds._interstitialOnGpEndId }, MoPubAds.shown);
+		Assert.Contains (MoPubAds._interstitialOnExit, MoPubAds.loaded);
+		Assert.Equal ("com.unity.exitdialog.MainActivity.CreateExitDialog", AndroidJavaObject.calls [1]);
 
 		Host.Click (20, 0);
 		Assert.StartsWith ("https://play.google.com/store/apps/developer", Application.lastURL);
+		Host.Click (40, 0);
+		Assert.StartsWith ("mailto:", Application.lastURL);
+		Host.Click (60, 0);
+		Assert.Contains (MoPubAds._interstitialOnExit, MoPubAds.shown);
+		Assert.Equal ("com.unity.exitdialog.MainActivity.ShowExitDialog", AndroidJavaObject.calls [2]);
+
+		mainmenu.isBack = false;
 		Host.Click (0, 0);
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.True (mainmenu.isBack);
+		Assert.DoesNotContain ("Error", Host.log.ToString ());
+	}
+
+	[Fact]
+	public void BackKeyShowsTheExitAdAndDialogWithoutTheGameEndAd ()
+	{
+		mainmenu.isBack = false;
+		Build ();
+		Assert.Empty (MoPubAds.shown);
+		Input.keys.Add (KeyCode.Escape);
+		Host.Frames (2);
+		Assert.Equal (new[] { MoPubAds._interstitialOnExit }, MoPubAds.shown);
+		Assert.Equal ("com.unity.exitdialog.MainActivity.ShowExitDialog", AndroidJavaObject.calls [2]);
+		Assert.Equal (3, AndroidJavaObject.calls.Count);
+	}
+
+	[Fact]
+	public void PlayButton ()
+	{
+		mainmenu.isBack = false;
+		Host.Load (0, () => Host.Make ("buttons").AddComponent<MainButtons> ());
+		Engine.AddScene (1, "levelselection", () => { });
+		Host.Frames (1);
+		GameObject.Find ("buttons").SendMessage ("Btn_Play");
+		Host.Frames (1);
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.True (mainmenu.isBack);
 	}
