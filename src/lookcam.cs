@@ -6,6 +6,9 @@ using UnityEngine;
 public class lookcam : MonoBehaviour
 {
 public Transform target;
+	public Transform target1;
+	public Transform target2;
+	public Transform target3;
 
 	// Use this for initialization
 	void Start ()
@@ -16,5 +19,21 @@ public Transform target;
 	void Update ()
 	{
 		transform.LookAt(target);
+	}
+
+	// Camera targets, switched by the SetTar messages that the level scripts send up from the main camera.
+	void SetTar ()
+	{
+		target = target1;
+	}
+
+	void SetTar2 ()
+	{
+		target = target2;
+	}
+
+	void SetTar3 ()
+	{
+		target = target3;
 	}
 }
