@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>The engine's part for a test: a scene built by the test, frames, clicks and keys.</summary>
+/// <summary>The engine's part for a test: one scene built with example/Scenes, frames and clicks.</summary>
 static class Host
 {
 	/// <summary>What the scripts printed since the scene was loaded; script exceptions show as "Error:".</summary>
@@ -15,7 +15,7 @@ static class Host
 	{
 		Console.SetOut (log = new StringWriter ());
 		Engine.Reset ();
-		Engine.AddScene (index, "level" + index, build);
+		Engine.AddScene (index, "scene" + index, build);
 		Application.LoadLevel (index);
 		Engine.Frame (0);
 	}
@@ -35,23 +35,8 @@ static class Host
 		Engine.Frame (0.1f);
 	}
 
-	public static GameObject Make (string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
+	public static void NoErrors ()
 	{
-		var o = new GameObject (name) { tag = tag };
-		o.transform.position = new Vector3 (x, y, z);
-		return o;
-	}
-
-	/// <summary>A button the camera at the origin sees at screen point (x, y).</summary>
-	public static GameObject Button (string name, float x, float y)
-	{
-		var o = Make (name, x, y, 10);
-		o.AddComponent<BoxCollider> ();
-		return o;
-	}
-
-	public static Camera MainCamera ()
-	{
-		return Make ("Main Camera", tag: "MainCamera").AddComponent<Camera> ();
+		Assert.DoesNotContain ("Error", log.ToString ());
 	}
 }

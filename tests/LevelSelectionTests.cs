@@ -11,29 +11,10 @@ public class LevelSelectionTests
 		PlayerPrefs.DeleteAll ();
 		if (levelOpen > 0)
 			PlayerPrefs.SetInt ("LevelOpen", levelOpen);
-		Host.Load (1, () => {
-			var cam = Host.MainCamera ().gameObject;
-			cam.AddComponent<AudioSource> ();
-			selection = cam.AddComponent<LevelSelection> ();
-			selection.levels = new GameObject[6];
-			for (int i = 0; i < 6; i++) {
-				selection.levels [i] = Host.Button ("level" + (i + 3), i * 20, 0);
-				selection.levels [i].GetComponent<BoxCollider> ().enabled = false;
-				selection.levels [i].AddComponent<SpriteRenderer> ();
-			}
-			selection.backBtn = Host.Button ("back", 0, 40);
-			selection.left = Host.Button ("left", 20, 40);
-			selection.rite = Host.Button ("rite", 40, 40);
-			selection.secpart1 = Host.Make ("secpart1");
-			selection.secpart1.AddComponent<Animation> ().clip = new AnimationClip { name = "slide" };
-			selection.secpart1.SetActive (false);
-			selection.lev = Host.Make ("lev");
-			selection.loading = Host.Make ("loading");
-			selection.loading.SetActive (false);
-		});
+		Host.Load (1, () => selection = Scenes.LevelSelection ());
 		Engine.AddScene (0, "mainmenu", () => { });
-		Engine.AddScene (3, "level3", () => { });
-		Engine.AddScene (4, "level4", () => { });
+		Engine.AddScene (3, "level1", () => { });
+		Engine.AddScene (4, "level2", () => { });
 		Host.Frames (1);
 	}
 
@@ -55,7 +36,7 @@ public class LevelSelectionTests
 		Assert.Equal (1, Application.loadedLevel);
 		Host.Click (0, 0);
 		Assert.Equal (3, Application.loadedLevel);
-		Assert.DoesNotContain ("Error", Host.log.ToString ());
+		Host.NoErrors ();
 	}
 
 	[Fact]
@@ -78,14 +59,14 @@ public class LevelSelectionTests
 		Build (1);
 		Host.Click (40, 40);
 		Assert.True (selection.secpart1.activeSelf);
-		Assert.True (selection.secpart1.animation.IsPlaying ("slide"));
+		Assert.True (selection.secpart1.animation.IsPlaying ("secpart"));
 		Assert.False (selection.lev.activeSelf);
 		Host.Click (20, 40);
 		Assert.False (selection.secpart1.activeSelf);
 		Assert.True (selection.lev.activeSelf);
 		Host.Frames (10);
 		Assert.False (selection.lev.activeSelf);
-		Assert.DoesNotContain ("Error", Host.log.ToString ());
+		Host.NoErrors ();
 
 		Host.Click (0, 40);
 		Assert.Equal (0, Application.loadedLevel);

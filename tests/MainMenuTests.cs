@@ -8,12 +8,7 @@ public class MainMenuTests
 		Application.platform = RuntimePlatform.Android;
 		AndroidJavaObject.calls.Clear ();
 		MoPubAds.shown.Clear ();
-		Host.Load (0, () => {
-			Host.MainCamera ().gameObject.AddComponent<mainmenu> ();
-			var names = new[] { "play", "moreapps", "feedback", "exit" };
-			for (int i = 0; i < names.Length; i++)
-				Host.Button (names [i], i * 20, 0);
-		});
+		Host.Load (0, () => Scenes.MainMenu ());
 		Engine.AddScene (1, "levelselection", () => { });
 		Host.Frames (1);
 	}
@@ -40,7 +35,7 @@ public class MainMenuTests
 		Host.Click (0, 0);
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.True (mainmenu.isBack);
-		Assert.DoesNotContain ("Error", Host.log.ToString ());
+		Host.NoErrors ();
 	}
 
 	[Fact]
@@ -60,7 +55,7 @@ public class MainMenuTests
 	public void PlayButton ()
 	{
 		mainmenu.isBack = false;
-		Host.Load (0, () => Host.Make ("buttons").AddComponent<MainButtons> ());
+		Host.Load (0, () => Scenes.Make ("buttons").AddComponent<MainButtons> ());
 		Engine.AddScene (1, "levelselection", () => { });
 		Host.Frames (1);
 		GameObject.Find ("buttons").SendMessage ("Btn_Play");
