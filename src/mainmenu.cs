@@ -54,6 +54,7 @@ public class mainmenu : MonoBehaviour
 			exitClassObject = exitClass.CallStatic<AndroidJavaObject> ("instance");
 			exitClassObject.Call ("CreateExitDialog");
 		}
+
 		if (isBack) {
 		
 			MoPubAds.showAd (MoPubAds._interstitialOnGpEndId);
