@@ -27,13 +27,16 @@ public static class MoPubAds
 	public static void loadAd (string adUnitId)
 	{
 		loaded.Add (adUnitId);
+		Debug.Log ("Ad: interstitial " + adUnitId + " loaded");
 	}
 
 	/// <summary>Shows an interstitial only if it was loaded; it must be loaded again to show again.</summary>
 	public static void showAd (string adUnitId)
 	{
-		if (!loaded.Remove (adUnitId))
+		if (!loaded.Remove (adUnitId)) {
+			Debug.Log ("Ad: interstitial " + adUnitId + " not loaded, not shown");
 			return;
+		}
 		shown.Add (adUnitId);
 		Debug.Log ("Ad: interstitial " + adUnitId + " shown");
 	}
@@ -41,10 +44,12 @@ public static class MoPubAds
 	public static void showBanner ()
 	{
 		bannerShown = true;
+		Debug.Log ("Ad: banner shown");
 	}
 
 	public static void hideBanner ()
 	{
 		bannerShown = false;
+		Debug.Log ("Ad: banner hidden");
 	}
 }
