@@ -167,9 +167,9 @@ public class Detection2 : MonoBehaviour {
 
 
 
-		// This starts a new enim every frame while the flag holds. The static val keeps the cash
-		// award to one.
+		// The flag is cleared, so it starts one enim. The static val keeps the cash award to one.
 		if (TimeController.levelCompl) {
+						TimeController.levelCompl = false;
 						StartCoroutine ("enim");
 				}
 		Vector3 fwd = transform.TransformDirection(Vector3.up);

@@ -36,9 +36,10 @@ public class GameDialogs : MonoBehaviour {
 	}
 
 	void Start () {
-		// enim sets timeScale to 0 and the value persists across scene loads, so it is restored
-		// here.
+		// enim sets timeScale to 0 and levelComplete the listener volume; both persist across scene
+		// loads, so they are restored here.
 		Time.timeScale = 1;
+		AudioListener.volume = 1;
 		// Replaces any inspector value. Throws in ShowAdd if this path is missing.
 		btn_Paused = GameObject.Find("excavatorcontrollers/pause");
 		

@@ -48,6 +48,7 @@ public class mainmenu : MonoBehaviour
 	
 	
 		MoPubAds.showBanner ();
+		AudioListener.volume = 1;
 
 		if (Application.platform == RuntimePlatform.Android) {
 			exitClass = new AndroidJavaClass ("com.unity.exitdialog.MainActivity");
