@@ -21,7 +21,7 @@ public class GameDialogs : MonoBehaviour {
 	
 	public GameObject btn_Paused;
 	public GameObject joystickcontrols;
-	private bool adsss;
+	private bool adShown;
 	public GameObject loading;
 	private int[] timeToCompleteLevels = new int[]{0,0,0,10,160,140,120,100,120,130,145,150,165};
 	public static bool ads = false;
@@ -43,7 +43,7 @@ public class GameDialogs : MonoBehaviour {
 		// Replaces any inspector value. Throws in ShowAdd if this path is missing.
 		btn_Paused = GameObject.Find("excavatorcontrollers/pause");
 		
-		adsss = false;
+		adShown = false;
 		tmcash.text = PlayerPrefs.GetInt ("Cash").ToString ();
 	}
 	
@@ -54,10 +54,10 @@ public class GameDialogs : MonoBehaviour {
 	public void ShowAdd() {
 		btn_Paused.SetActive(false);
 		
-		// adsss limits this dialog to one interstitial per scene load.
-		if(!adsss) {
+		// adShown limits this dialog to one interstitial per scene load.
+		if(!adShown) {
 			MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
-			adsss = true;
+			adShown = true;
 		}
 	}
 	
