@@ -61,10 +61,10 @@ public class Detection2 : MonoBehaviour {
 	public GameObject parking55;
 	public GameObject wall2;
 	public GameObject liefs;
-	bool p2;
-	bool p3;
-	bool p4;
-	bool p;
+	bool parking3Done;
+	bool parking2Done;
+	bool parking4Done;
+	bool parkingDone;
 	public GameObject gamecontrol;
 	public GameObject hukIcon;
 	public GameObject hukIcon2;
@@ -72,7 +72,7 @@ public class Detection2 : MonoBehaviour {
 	public int lifeCount;
 	
 	bool isCollided;
-	private static bool val = false;
+	private static bool cashAwarded = false;
 
 	void Awake(){
 		// Keeps the constraints set in the inspector so that UnFreezeConstraints can restore them
@@ -91,9 +91,9 @@ public class Detection2 : MonoBehaviour {
 	public AudioClip failSound;
 
 	void Start () {
-		// val is static and survives scene reloads. Resetting it here lets each level load award
-		// cash once.
-		val = false;
+		// cashAwarded is static and survives scene reloads. Resetting it here lets each level load
+		// award cash once.
+		cashAwarded = false;
 		parked11 = false;
 		// parkingcounter is static too, so a restart would otherwise resume from the previous
 		// run's bay.
@@ -167,7 +167,8 @@ public class Detection2 : MonoBehaviour {
 
 
 
-		// The flag is cleared, so it starts one enim. The static val keeps the cash award to one.
+		// The flag is cleared, so it starts one enim. The static cashAwarded keeps the cash award to
+		// one.
 		if (TimeController.levelCompl) {
 						TimeController.levelCompl = false;
 						StartCoroutine ("enim");
@@ -181,9 +182,9 @@ public class Detection2 : MonoBehaviour {
 
 
 	void OnTriggerEnter(Collider col){
-		// p, p2, p3 and p4 stop a bay from being handled twice. The trigger object is also
+		// The parking*Done flags stop a bay from being handled twice. The trigger object is also
 		// deactivated.
-		if (col.collider.name == "Parking"&& !p)
+		if (col.collider.name == "Parking"&& !parkingDone)
 		{
 				
 			col.collider.gameObject.SetActive(false);
@@ -204,7 +205,7 @@ public class Detection2 : MonoBehaviour {
 			Debug.Log("parking counter"+Detection2.parkingcounter);
 
 		
-			((Transform)transform).rigidbody.isKinematic = true;
+			transform.rigidbody.isKinematic = true;
 			arrow1.SetActive(false);
 					
 			// Only x and z come from the reference, so the vehicle keeps its current height.
@@ -227,10 +228,10 @@ public class Detection2 : MonoBehaviour {
 			}
 				
 
-			p = true;
+			parkingDone = true;
 		}
 
-		if (col.collider.name == "Parking3"&& !p2)
+		if (col.collider.name == "Parking3"&& !parking3Done)
 		{
 			col.collider.gameObject.SetActive(false);
 			if(Application.loadedLevel == 4){
@@ -247,7 +248,7 @@ public class Detection2 : MonoBehaviour {
 							}
 			
 			
-			((Transform)transform).rigidbody.isKinematic = true;
+			transform.rigidbody.isKinematic = true;
 			arrow3.SetActive(false);
 			Detection2.parkingcounter = 3;
 			
@@ -259,9 +260,9 @@ public class Detection2 : MonoBehaviour {
 				backrod.animation.Play ("rodAnim");
 				StartCoroutine("del");
 			}
-			p2 = true;
+			parking3Done = true;
 		}
-		if (col.collider.name == "Parking2"&& !p3)
+		if (col.collider.name == "Parking2"&& !parking2Done)
 		{
 			col.collider.gameObject.SetActive(false);
 			if(Application.loadedLevel == 4){
@@ -278,7 +279,7 @@ public class Detection2 : MonoBehaviour {
 							}
 			
 			
-			((Transform)transform).rigidbody.isKinematic = true;
+			transform.rigidbody.isKinematic = true;
 			arrow2.SetActive(false);
 			Detection2.parkingcounter = 2;
 			
@@ -290,9 +291,9 @@ public class Detection2 : MonoBehaviour {
 				backrod.animation.Play ("rodAnim");
 				StartCoroutine("del");
 			}
-			p3 = true;
+			parking2Done = true;
 		}
-		if (col.collider.name == "Parking4"&& !p4)
+		if (col.collider.name == "Parking4"&& !parking4Done)
 		{
 			col.collider.gameObject.SetActive(false);
 			if(Application.loadedLevel == 4){
@@ -309,7 +310,7 @@ public class Detection2 : MonoBehaviour {
 							}
 			
 			
-			((Transform)transform).rigidbody.isKinematic = true;
+			transform.rigidbody.isKinematic = true;
 			arrow4.SetActive(false);
 			Detection2.parkingcounter = 4;
 			
@@ -321,7 +322,7 @@ public class Detection2 : MonoBehaviour {
 				backrod.animation.Play ("rodAnim");
 				StartCoroutine("del");
 			}
-			p4 = true;
+			parking4Done = true;
 		}
 		// Final bay. Setting the counter to 0 keeps the Update branches from firing again, and
 		// enim ends the level.
@@ -330,7 +331,7 @@ public class Detection2 : MonoBehaviour {
 			col.collider.gameObject.SetActive(false);
 			
 			Detection2.parkingcounter = 0;
-			((Transform)transform).rigidbody.isKinematic = true;
+			transform.rigidbody.isKinematic = true;
 			gamecontrol.SetActive(false);
 			transform.position = new Vector3(parkingRef5.transform.position.x,transform.position.y,parkingRef5.transform.position.z);
 			transform.rotation = parkingRef5.transform.rotation;
@@ -342,7 +343,7 @@ public class Detection2 : MonoBehaviour {
 		{
 			col.collider.gameObject.SetActive(false);
 			
-			((Transform)transform).rigidbody.isKinematic = true;
+			transform.rigidbody.isKinematic = true;
 			gamecontrol.SetActive(false);
 			transform.position = new Vector3(parkingRef6.transform.position.x,transform.position.y,parkingRef6.transform.position.z);
 			transform.rotation = parkingRef6.transform.rotation;
@@ -354,7 +355,7 @@ public class Detection2 : MonoBehaviour {
 
 	IEnumerator del(){
 		yield return new WaitForSeconds(1f);
-			((Transform)transform).rigidbody.isKinematic = false;
+			transform.rigidbody.isKinematic = false;
 
 	}
 
@@ -363,18 +364,18 @@ public class Detection2 : MonoBehaviour {
 	/// </summary>
 	IEnumerator enim(){
 		yield return new WaitForSeconds(1f);
-		((Transform)transform).rigidbody.isKinematic = true;
+		transform.rigidbody.isKinematic = true;
 		base.audio.clip = completeSound;
 		base.audio.PlayOneShot(completeSound);
 		cam.GetComponent<GameDialogs>().Dia_Success();
 		gamecontrol.SetActive(false);
 		Time.timeScale = 0;
 	
-		if(!val){
+		if(!cashAwarded){
 			// GetInt returns 0 for a missing key, so the first award stores 100.
 			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") + 100);
 			tmCash.text = PlayerPrefs.GetInt ("Cash").ToString ();
-			val = true;
+			cashAwarded = true;
 		}
 	}
 	void OnCollisionEnter(Collision col){
