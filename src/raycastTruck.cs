@@ -32,7 +32,6 @@ public class raycastTruck : MonoBehaviour
 	public int levelvalue;
 	public static int perc;
 	public TextMesh tmprogress;
-	private int x;
 
 
 	
@@ -89,9 +88,9 @@ public class raycastTruck : MonoBehaviour
 		}
 
 		Vector3 fwd = transform.TransformDirection(Vector3.down);
-		Debug.DrawRay(transform.position+ new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
+		Debug.DrawRay(transform.position + frontoffSets, fwd, Color.red);
 		
-		if(Physics.Raycast(transform.position+ new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd,out hit, 6))
+		if(Physics.Raycast(transform.position + frontoffSets, fwd,out hit, 6))
 		{
 		
 			if (hit.collider.name == "pCube2") {
@@ -104,12 +103,11 @@ public class raycastTruck : MonoBehaviour
 
 
  
-				x = counter;
 
 
 				// Integer division truncates before rounding: 10 of 42 gives 1000/42 = 23, shown
 				// as 23 %.
-				perc = (int)Mathf.Round((100*x/levelvalue));
+				perc = (int)Mathf.Round((100*counter/levelvalue));
 
 				tmprogress.text =  perc.ToString() + " %";
 
@@ -130,9 +128,9 @@ public class raycastTruck : MonoBehaviour
            
 		// Second ray, same logic as the first, so both offsets can clear cubes in one frame.
 		Vector3 fwdd2ndray = transform.TransformDirection(Vector3.down);
-		Debug.DrawRay(transform.position+ new Vector3(frontoffSets2.x,frontoffSets2.y,frontoffSets2.z), fwdd2ndray, Color.red);
+		Debug.DrawRay(transform.position + frontoffSets2, fwdd2ndray, Color.red);
 		
-		if(Physics.Raycast(transform.position+ new Vector3(frontoffSets2.x,frontoffSets2.y,frontoffSets2.z), fwdd2ndray,out hit, 6))
+		if(Physics.Raycast(transform.position + frontoffSets2, fwdd2ndray,out hit, 6))
 		{
 
 			if (hit.collider.name == "pCube2") {
@@ -146,10 +144,9 @@ public class raycastTruck : MonoBehaviour
 
 
 
-				x = counter;
 				
 				
-				perc = (int)Mathf.Round((100*x/levelvalue));
+				perc = (int)Mathf.Round((100*counter/levelvalue));
 				
 				tmprogress.text =  perc.ToString() + " %";
 

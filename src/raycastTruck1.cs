@@ -43,9 +43,9 @@ public class raycastTruck1 : MonoBehaviour
 		
 		
 		
-		Debug.DrawRay(transform.position+ new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
+		Debug.DrawRay(transform.position + frontoffSets, fwd, Color.red);
 		
-		if(Physics.Raycast(transform.position+ new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd,out hit, 6))
+		if(Physics.Raycast(transform.position + frontoffSets, fwd,out hit, 6))
 		{
 			// The check flags keep each box from replaying while the ray stays on it.
 			if (hit.collider.name == "mudbox1" && !check && Detection2.parkingcounter == 1) {
